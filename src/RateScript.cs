@@ -12,6 +12,8 @@ public class RateScript : BasePanel {
 
     private string rateUsURL = "https://itunes.apple.com/app/idYOUR_APP_ID";
 
+    private string feedbackEmail = "support@YOUR_DOMAIN.com";
+
     private int currentStars = 1;
     // Use this for initialization
     void Start()
@@ -79,6 +81,9 @@ public class RateScript : BasePanel {
 
     private void SendEmail()
     {
+        string subject = MyEscapeURL("Feedback");
+        string body = MyEscapeURL("Tell us what we can make better:");
+        Application.OpenURL("mailto:" + feedbackEmail + "?subject=" + subject + "&body=" + body);
     }
 
     private string MyEscapeURL(string url)

@@ -11,6 +11,7 @@ public class SelectionScreenPanel : BasePanel
     }
 
 	void ShowAds() {
+        aum.showFullAds();
     }
 
     public void HandClicked(GameObject hand) {
